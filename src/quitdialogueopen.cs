@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class quitdialogueopen : MonoBehaviour {
+	// Use this for initialization
+	public GameObject exitdialoguebox;
+
+	void Start () {
+		ChartboostSDK.Chartboost.cacheInterstitial (ChartboostSDK.CBLocation.Default);
+
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		AudioListener.pause = false;
+		// GetKey is true every frame the key is held, so both calls repeat.
+		if (Input.GetKey (KeyCode.Escape)) 
+		{
+			ChartboostSDK.Chartboost.showInterstitial (ChartboostSDK.CBLocation.Default);
+			exitdialoguebox.SetActive (true);
+		}
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+
+public class uityadsshow : MonoBehaviour
+{
+
+    static Action<bool> mr;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+        float xx = PlayerPrefs.GetFloat("Score");
+        Debug.Log(xx);
+        // A missing Score key reads as 0, so nothing is reported until a score is saved.
+        if (xx >= 1)
+        {
+            // The cast truncates, so 3.7 reports as 3.
+            Social.ReportScore((long)xx,leader.leaderboard_top_score, success =>
+            {
+
+            });
+
+        }
+    }
+
+    
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+}
