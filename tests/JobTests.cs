@@ -28,7 +28,7 @@ public class JobTests
 	static GameObject Inactive() { var o = new GameObject(); o.SetActive(false); return o; }
 	static GameObject Enemy() { return new GameObject { tag = "Surrender" }; }
 
-	static FireBeamScript Level(string bus, params GameObject[] enemies)
+	static FireBeamScript Level(string bus)
 	{
 		PlayerPrefs.SetString("selectedbus", bus);
 		var level = Attach<FireBeamScript>();
@@ -111,7 +111,9 @@ public class JobTests
 	[InlineData("bus3", "")]
 	public void LevelStartActivatesTheChosenVehicleAndCountsEnemies(string bus, string active)
 	{
-		var level = Level(bus, Enemy(), Enemy());
+		Enemy();
+		Enemy();
+		var level = Level(bus);
 		Assert.Equal(active, string.Join(" ", objects.Where(f => ((GameObject)f.GetValue(level)).activeSelf).Select(f => f.Name)));
 		Assert.Equal(2, level.EnemyCount);
 		Assert.True(Appodeal.loaded.SetEquals(new[] { 1, 2, 128 }) && AppLovin.preloaded);
@@ -121,7 +123,7 @@ public class JobTests
 	public void LevelWonOnceEveryEnemySurrenders()
 	{
 		var enemy = Enemy();
-		var level = Level("bus1", enemy);
+		var level = Level("bus1");
 		level.SendMessage("FixedUpdate");
 		Assert.False(level.YouWon.activeSelf);
 		enemy.SetActive(false);
