@@ -14,8 +14,7 @@ public class quitdialogueopen : MonoBehaviour {
 	void Update () {
 
 		AudioListener.pause = false;
-		// GetKey is true every frame the key is held, so both calls repeat.
-		if (Input.GetKey (KeyCode.Escape)) 
+		if (Input.GetKeyDown (KeyCode.Escape)) 
 		{
 			ChartboostSDK.Chartboost.showInterstitial (ChartboostSDK.CBLocation.Default);
 			exitdialoguebox.SetActive (true);

@@ -31,6 +31,7 @@ namespace UnityEngine
 
 		public static void StepFrame(float seconds)
 		{
+			Input.before = new HashSet<KeyCode>(Input.held);
 			foreach (var routine in running.ToArray())
 			{
 				var wait = routine.Current as WaitForSeconds;
@@ -52,8 +53,8 @@ namespace UnityEngine
 	public enum KeyCode { Escape }
 	public static class Input
 	{
-		public static HashSet<KeyCode> held = new HashSet<KeyCode>();
-		public static bool GetKey(KeyCode key) { return held.Contains(key); }
+		public static HashSet<KeyCode> held = new HashSet<KeyCode>(), before = new HashSet<KeyCode>();
+		public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !before.Contains(key); }
 	}
 
 	public static class PlayerPrefs

@@ -21,6 +21,7 @@ public class JobTests
 		AppLovin.preloaded = false;
 		Chartboost.cached.Clear();
 		Input.held.Clear();
+		Input.before.Clear();
 		Social.Active = null;
 	}
 
@@ -144,7 +145,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void ExitDialogOpensWhileEscapeIsHeld()
+	public void ExitDialogOpensOnceEscapeIsPressed()
 	{
 		var quit = Attach<quitdialogueopen>();
 		quit.exitdialoguebox = Inactive();
@@ -154,8 +155,11 @@ public class JobTests
 		Assert.False(AudioListener.pause || quit.exitdialoguebox.activeSelf);
 		Input.held.Add(KeyCode.Escape);
 		quit.SendMessage("Update");
-		Assert.Equal(new[] { "Chartboost shows interstitial" }, Debug.log);
 		Assert.True(quit.exitdialoguebox.activeSelf);
+		Chartboost.cacheInterstitial(CBLocation.Default);
+		MonoBehaviour.StepFrame(0);
+		quit.SendMessage("Update");
+		Assert.Equal(new[] { "Chartboost shows interstitial" }, Debug.log);
 	}
 
 	[Fact]
