@@ -3,12 +3,9 @@ using System.Collections;
 using AppodealAds.Unity.Api;
 using GooglePlayGames;
 using UnityEngine.SocialPlatforms;
-using System;
 
 public class playgame : MonoBehaviour {
 	// Use this for initialization
-	private static Action<bool> mp;
-
 	/// <summary>
 	/// Preloads ads, shows the top banner and signs in to Play Games.
 	/// </summary>

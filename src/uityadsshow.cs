@@ -1,11 +1,8 @@
-using System;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 
 public class uityadsshow : MonoBehaviour
 {
-
-    static Action<bool> mr;
 
     // Start is called before the first frame update
     void Start()
