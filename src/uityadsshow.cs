@@ -8,13 +8,13 @@ public class uityadsshow : MonoBehaviour
     void Start()
     {
 
-        float xx = PlayerPrefs.GetFloat("Score");
-        Debug.Log(xx);
+        float score = PlayerPrefs.GetFloat("Score");
+        Debug.Log(score);
         // A missing Score key reads as 0, so nothing is reported until a score is saved.
-        if (xx >= 1)
+        if (score >= 1)
         {
             // The cast truncates, so 3.7 reports as 3.
-            Social.ReportScore((long)xx,leader.leaderboard_top_score, success =>
+            Social.ReportScore((long)score,leader.leaderboard_top_score, success =>
             {
 
             });
