@@ -7,7 +7,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-// One test a job of ../shared/jobs.md, then the branches they rest on; each starts with no scene and no ad.
+// One test for each thing the player can do, then the branches they rest on; each starts with no scene and no ad.
 public class JobTests
 {
 	static FieldInfo[] objects = typeof(FireBeamScript).GetFields().Where(f => f.FieldType == typeof(GameObject)).ToArray();
